@@ -43,5 +43,6 @@ public class GuiSmart : MonoBehaviour
 
     public void rate_me()
     {
+        Application.OpenURL("market://details?id=com.example.game");
     }
 }

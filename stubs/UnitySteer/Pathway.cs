@@ -1,0 +1,18 @@
+// Stand-in for UnitySteer's pathways: an open list of points with a radius.
+using UnityEngine;
+
+namespace UnitySteer
+{
+	public interface IPathway
+	{
+		Vector3[] Points { get; }
+		float Radius { get; }
+	}
+
+	public class Vector3Pathway : IPathway
+	{
+		public Vector3[] Points { get; }
+		public float Radius { get; }
+		public Vector3Pathway(Vector3[] points, float radius) { Points = (Vector3[])points.Clone(); Radius = radius; }
+	}
+}
