@@ -413,14 +413,14 @@ public static class Escenas
 		juego.panelResumen = Panel("PanelResumen", raiz, 1000);
 		juego.panelResumen.gameObject.Con<IAS_Handler>();
 		juego.labelEstrellasNecesarias = Etiqueta("LabelEstrellasNecesarias", juego.panelResumen.gameObject);
-		var secundario = Panel("PanelResumenSecundario", juego.panelResumen.gameObject, 1000, false);
+		var secundario = Panel("PanelResumenSecundario", juego.panelResumen.gameObject, 0, false);
 		juego.panelResumenSecundario = secundario;
 		Boton("BotonProcesar", secundario.gameObject, juego.ComenzarProcesadoResumen);
-		juego.sliderResumen = Nuevo("SliderResumen", secundario.gameObject, 0, 1000).Con<UIProgressBar>();
+		juego.sliderResumen = Nuevo("SliderResumen", secundario.gameObject).Con<UIProgressBar>();
 		juego.estrellasNGUI = new GameObject[3];
 		for (int i = 0; i < 3; i++)
 			juego.estrellasNGUI[i] = Sprite("Estrella" + (i + 1), secundario.gameObject, "Estrella", false).gameObject;
-		juego.sistemaParticulasSliderResumen = Nuevo("Particulas", secundario.gameObject, 0, 1000);
+		juego.sistemaParticulasSliderResumen = Nuevo("Particulas", secundario.gameObject);
 		juego.sistemaParticulasSliderResumen.Con<ParticleSystem>();
 		juego.botonAvanzar = Boton("BotonAvanzar", secundario.gameObject, juego.AvanzarDeEscena);
 		juego.botonAvanzar.gameObject.SetActive(false);
