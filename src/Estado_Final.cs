@@ -10,8 +10,8 @@ public class Estado_Final : Estado_Base, Estados_Tutorial
 	public static readonly Estado_Final Instancia = new Estado_Final ();
 
 	/// <summary>
-	/// final and cargandoNivel make closing the panel and loading the level each happen once, even
-	/// though Ejecutar runs every frame.
+	/// final and cargandoNivel make closing the panel and loading the level each happen once a visit,
+	/// even though Ejecutar runs every frame; Start clears them, as the instance is shared.
 	/// </summary>
 	bool final = false;
 	bool cargandoNivel = false;
@@ -87,6 +87,7 @@ public class Estado_Final : Estado_Base, Estados_Tutorial
     void Estados_Tutorial.Start(ManagerTutorial manager)
     {
         this.Start(manager);
+        final = cargandoNivel = false;
     }
 
     void Estados_Tutorial.Salir(ManagerTutorial manager)

@@ -12,8 +12,14 @@ public class TutorialTests : Juego
 	}
 
 	[Fact]
-	public void ElTutorialDeManejoLlevaDelSaludoAlIncendioYALaSeleccion()
+	public void ElTutorialDeManejoLlevaDelSaludoAlIncendioYALaSeleccionCadaVez()
 	{
+		for (int vez = 0; vez < 2; vez++) Manejo();
+	}
+
+	static void Manejo()
+	{
+		PlayerPrefs.DeleteAll();
 		Abrir("Tutorial");
 		Leer(CadenaMensajes.mensajeTutorial_Bienvenida);
 		Leer(CadenaMensajes.mensajeTutorial_Reiniciar);
