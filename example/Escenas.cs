@@ -224,7 +224,6 @@ public static class Escenas
 		public ManagerRelojJuego reloj;
 		public ManagerAvisosJuego_Legacy avisos;
 		public radar radar;
-		public Puntaje puntaje;
 		public ManagerEdificioIncendiandose[] edificios;
 		public GameObject incendios;
 	}
@@ -255,8 +254,7 @@ public static class Escenas
 		enfermero.animator = enfermero.gameObject.Con<Animator>();
 		enfermero.objetoRoot = ambulancia.transform;
 
-		c.puntaje = Etiqueta("Puntaje", panelDer, "0").gameObject.Con<Puntaje>();
-		c.ambulancia.puntaje = c.puntaje;
+		c.ambulancia.puntaje = Etiqueta("Puntaje", panelDer, "0").gameObject.Con<Puntaje>();
 
 		var reloj = Sprite("Reloj", null, "Reloj").gameObject;
 		c.reloj = reloj.Con<ManagerRelojJuego>();
@@ -379,13 +377,13 @@ public static class Escenas
 		juego.camaraSecundaria = c.camaraSecundaria;
 		juego.managerReloj = c.reloj;
 		juego.avisos = c.avisos;
-		juego.puntaje = c.puntaje;
+		juego.puntaje = c.ambulancia.puntaje;
 
 		var pausa = Boton("BotonPausa", juego.panelIzq.gameObject, juego.MostrarMenuPausa);
 		Deslizar(pausa.gameObject, juego.posicionOutGUI, -400, 0);
 		Deslizar(c.radar.gameObject, juego.posicionOutGUI, -300, 1);
 		juego.labelEnfermosGUI = Etiqueta("LabelEnfermos", juego.panelDer.gameObject);
-		Deslizar(c.puntaje.gameObject, juego.posicionOutGUI, 400, 0);
+		Deslizar(juego.puntaje.gameObject, juego.posicionOutGUI, 400, 0);
 		Deslizar(juego.labelEnfermosGUI.gameObject, juego.posicionOutGUI, 300, 1);
 		Nuevo("Fondo", raiz).Con<UIStretch>();
 

@@ -18,19 +18,17 @@ public class ManagerAmbulancia : MonoBehaviour {
 	public float alcanceAgua = 12f;
 
 	private CarControl control;
-	private AudioSource fuente;
 	private Transform edificio;
 	private string tagCamaraSecundaria = "CamaraSecundaria";
 
 	/// <summary>
-	/// Other managers call in from their own Start, so the components are looked up on demand.
+	/// Other managers call in from their own Start, so CarControl is looked up on demand.
 	/// </summary>
 	private CarControl Control(){
 
 		if( control == null )
 		{
 			control = GetComponent<CarControl>();
-			fuente = GetComponent<AudioSource>();
 		}
 		return control;
 	}
@@ -52,8 +50,7 @@ public class ManagerAmbulancia : MonoBehaviour {
 
 	public void PlaySoundArranque(){
 
-		Control();
-		fuente.PlayOneShot( clipArranque );
+		GetComponent<AudioSource>().PlayOneShot( clipArranque );
 	}
 
 	public void PlaySoundArranqueDelay( float tiempo ){
@@ -63,14 +60,12 @@ public class ManagerAmbulancia : MonoBehaviour {
 
 	public void PlaySoundRing(){
 
-		Control();
-		fuente.PlayOneShot( clipRing );
+		GetComponent<AudioSource>().PlayOneShot( clipRing );
 	}
 
 	public void PlayMonedas(){
 
-		Control();
-		fuente.PlayOneShot( clipMonedas );
+		GetComponent<AudioSource>().PlayOneShot( clipMonedas );
 	}
 
 	public void ActivarSirena( bool activar ){
