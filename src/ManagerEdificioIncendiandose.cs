@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// A building that can catch fire. While it burns its life time runs down until the ambulance
-/// starts putting it out; at zero it burns down.
+/// starts putting it out; at zero it is burnt down, though its fire stays and can still be put out
+/// until FinalizarIncendio.
 /// </summary>
 public class ManagerEdificioIncendiandose : MonoBehaviour {
 
@@ -35,7 +36,6 @@ public class ManagerEdificioIncendiandose : MonoBehaviour {
 			if( TiempoVida <= 0 )
 			{
 				TiempoVida = 0;
-				incendiandose = false;
 				quemado = true;
 			}
 		}

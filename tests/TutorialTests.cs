@@ -14,10 +14,10 @@ public class TutorialTests : Juego
 	[Fact]
 	public void ElTutorialDeManejoLlevaDelSaludoAlIncendioYALaSeleccionCadaVez()
 	{
-		for (int vez = 0; vez < 2; vez++) Manejo();
+		for (int vez = 0; vez < 2; vez++) Manejo(vez == 1);
 	}
 
-	static void Manejo()
+	static void Manejo(bool tarde)
 	{
 		PlayerPrefs.DeleteAll();
 		Abrir("Tutorial");
@@ -35,7 +35,9 @@ public class TutorialTests : Juego
 		Leer(CadenaMensajes.mensajeTutorial_Iniciando_Control);
 		Assert.True(Buscar<UIButton>("BotonAcelerador").isEnabled);
 
-		// The player drives to the fire and the water puts it out.
+		// The player drives to the fire, the second time after its 120 s ran out, and the water
+		// puts it out.
+		if (tarde) Hacer("wait 121");
 		SalvarEdificio();
 		Assert.False(Buscar<ManagerEdificioIncendiandose>("Edificio1").Incendiandose);
 		Assert.Equal("100", Buscar<ManagerAmbulancia>("Ambulancia").puntaje.GetComponent<UILabel>().text);
