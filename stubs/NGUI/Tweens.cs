@@ -5,7 +5,6 @@ using UnityEngine;
 public abstract class UITweener : MonoBehaviour
 {
 	public enum Style { Once, Loop, PingPong }
-	public static UITweener current;
 	public Style style = Style.Once;
 	public float delay;
 	public float duration = 1f;
@@ -28,10 +27,7 @@ public abstract class UITweener : MonoBehaviour
 		if (!done) return;
 		// Disabled before the callbacks, so one of them may restart it with Begin.
 		enabled = false;
-		var prev = current;
-		current = this;
 		EventDelegate.Execute(onFinished);
-		current = prev;
 	}
 
 	void Restart()

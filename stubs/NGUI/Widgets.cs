@@ -33,7 +33,6 @@ public class UIButton : MonoBehaviour
 
 public class UIProgressBar : MonoBehaviour
 {
-	public static UIProgressBar current;
 	public List<EventDelegate> onChange = new List<EventDelegate>();
 	float mValue;
 
@@ -45,9 +44,7 @@ public class UIProgressBar : MonoBehaviour
 			float v = Mathf.Clamp01(value);
 			if (v == mValue) return;
 			mValue = v;
-			current = this;
 			EventDelegate.Execute(onChange);
-			current = null;
 		}
 	}
 }

@@ -50,7 +50,7 @@ namespace UnityEngine.SceneManagement
 					if (!c.dead && !c.target.destroyed) c.method.Invoke(c.target, BindingFlags.DoNotWrapExceptions, null, null, null);
 			}
 			CanvasRenderer.Advance(Time.deltaTime);
-			Time.time = (float)(++frames / 30.0);
+			++frames;
 			Input.EndFrame();
 			while (doomed.Count > 0)
 			{
@@ -157,7 +157,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime => 1f / 30;
-		public static float time { get; internal set; }
 	}
 
 	public static class Application
@@ -197,8 +196,7 @@ namespace UnityEngine
 	{
 		static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
 		public static bool GetKey(KeyCode key) => held.Contains(key);
-		// Down/Up hold for the first frame run after the host pressed/released the key.
-		public static bool GetKeyDown(KeyCode key) => down.Contains(key);
+		// Up holds for the first frame run after the host released the key.
 		public static bool GetKeyUp(KeyCode key) => up.Contains(key);
 		public static float GetAxis(string axisName) => axisName switch
 		{

@@ -41,7 +41,6 @@ namespace UnityEngine
 		public static float GetFloat(string key, float defaultValue = 0) => prefs.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
 		public static void SetInt(string key, int value) => prefs[key] = value;
 		public static void SetFloat(string key, float value) => prefs[key] = value;
-		public static void DeleteKey(string key) => prefs.Remove(key);
 		public static void DeleteAll() => prefs.Clear();
 		public static void Save()
 		{
@@ -83,17 +82,14 @@ namespace UnityEngine
 	{
 		readonly Dictionary<string, float> floats = new Dictionary<string, float>();
 		public float speed = 1;
-		public string state { get; private set; }
 		public void SetFloat(string name, float value) => floats[name] = value;
 		public float GetFloat(string name) => floats.TryGetValue(name, out var v) ? v : 0;
-		public void Play(string stateName) => state = stateName;
+		public void Play(string stateName) { }
 	}
 
 	public class ParticleSystem : Component
 	{
-		public bool isPlaying { get; private set; }
-		public void Play() => isPlaying = true;
-		public void Stop() => isPlaying = false;
+		public void Stop() { }
 	}
 
 	// Holds a UI graphic's alpha; CrossFadeAlpha fades are advanced by the frame loop, enabled or not.
@@ -102,7 +98,6 @@ namespace UnityEngine
 		internal static readonly List<CanvasRenderer> fading = new List<CanvasRenderer>();
 		float alpha = 1, from, to, duration, elapsed;
 		public float GetAlpha() => alpha;
-		public void SetAlpha(float a) => alpha = a;
 
 		internal void Fade(float target, float seconds)
 		{

@@ -50,7 +50,6 @@ namespace UnityEngine
 			return c;
 		}
 
-		public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
 		public static T[] FindObjectsOfType<T>() where T : Object =>
 			GameObject.Active().SelectMany(g => g is T t ? new[] { t } : g.GetComponents<T>()).ToArray();
 	}
@@ -64,7 +63,6 @@ namespace UnityEngine
 		public bool activeInHierarchy => activeSelf && (transform.parent_ is null || transform.parent_.gameObject.activeInHierarchy);
 		public ParticleSystem particleSystem => GetComponent<ParticleSystem>();
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -122,8 +120,6 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public Transform transform => gameObject.transform;
 		public override string name { get => gameObject.name; set => gameObject.name = value; }
-		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
-		public ParticleSystem particleSystem => gameObject.particleSystem;
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
 		public T[] GetComponents<T>() => gameObject.GetComponents<T>();
 		public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
@@ -156,7 +152,6 @@ namespace UnityEngine
 
 		public void Invoke(string methodName, float time) => SceneManager.Schedule(this, methodName, time);
 		public void CancelInvoke(string methodName) => SceneManager.Cancel(this, methodName);
-		public void CancelInvoke() => SceneManager.Cancel(this, null);
 	}
 
 	[System.AttributeUsage(System.AttributeTargets.Class)]

@@ -38,10 +38,7 @@ namespace UnityEngine
 			get => parent_ is null ? localRotation : parent_.rotation * localRotation;
 			set => localRotation = parent_ is null ? value : Quaternion.Inverse(parent_.rotation) * value;
 		}
-		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value.x, value.y, value.z); }
 		public Vector3 forward => rotation * Vector3.forward;
-		public Vector3 right => rotation * Vector3.right;
-		public Vector3 up => rotation * Vector3.up;
 
 		public int childCount => children.Count;
 		public Transform GetChild(int index) => children[index];
@@ -53,8 +50,5 @@ namespace UnityEngine
 			if (d.sqrMagnitude > 1e-10f) rotation = Quaternion.LookRotation(d);
 		}
 		public void Rotate(float x, float y, float z) => localRotation = localRotation * Quaternion.Euler(x, y, z);
-		public void Translate(Vector3 translation) => position += rotation * translation;
-		public Vector3 TransformDirection(Vector3 direction) => rotation * direction;
-		public Vector3 InverseTransformPoint(Vector3 point) => Quaternion.Inverse(rotation) * (point - position);
 	}
 }

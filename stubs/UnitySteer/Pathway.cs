@@ -1,4 +1,4 @@
-// Stand-in for UnitySteer's pathways: an open list of points with a radius.
+// Stand-in for UnitySteer's pathways: an open list of points.
 using UnityEngine;
 
 namespace UnitySteer
@@ -6,13 +6,11 @@ namespace UnitySteer
 	public interface IPathway
 	{
 		Vector3[] Points { get; }
-		float Radius { get; }
 	}
 
 	public class Vector3Pathway : IPathway
 	{
 		public Vector3[] Points { get; }
-		public float Radius { get; }
-		public Vector3Pathway(Vector3[] points, float radius) { Points = (Vector3[])points.Clone(); Radius = radius; }
+		public Vector3Pathway(Vector3[] points, float radius) { Points = (Vector3[])points.Clone(); }
 	}
 }
