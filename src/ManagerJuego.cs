@@ -383,7 +383,7 @@ public class ManagerJuego : MonoBehaviour {
 
 	public void PlayCutsceneBajandoEnfermo(){
 	
-		CambiarEstado(  ETAPA_JUEGO.SUBIENDO_ENFERMO);
+		CambiarEstado(  ETAPA_JUEGO.BAJANDO_ENFERMO);
 	
 	}
 

@@ -97,6 +97,7 @@ public class ManagerPeatonesTutorial : MonoBehaviour
 					
 					// Counted once only, because the state leaves APAGANDO_INCENDIO right after.
 					cantEnfermosSalvados ++;
+					rescatoEnfermoTutorial = true;
 					//Cambio el audio
 					managerJuego.managerMusica.CambiarAudio(true);
 					//Reproduzco el audio de las monedas

@@ -155,7 +155,7 @@ public class ManagerSeleccionNivel_Tutorial : MonoBehaviour
 		animacionPanelSecundario.to = posicionOut;
 
 		animacionPanelSecundario = TweenTransform.Begin(mensajes.gameObject, tiempoAnimacionesMenu, posicionOut);
-		animacionPanelSecundario.from = posicionOut;
+		animacionPanelSecundario.from = posicionIn;
 		animacionPanelSecundario.to = posicionOut;
 
 		// The fade-out and the Invoke delay share duracionFadeMusica/4 (1 second by default), so

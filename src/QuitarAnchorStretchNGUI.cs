@@ -5,11 +5,8 @@ public class QuitarAnchorStretchNGUI : MonoBehaviour {
 
     UIAnchor[] anchors;
     UIStretch[] stretches;
-    /// <summary>
-    /// Static, so this orientation record is shared by every instance of this script.
-    /// </summary>
-    private static ScreenOrientation screenOrientationAntes;
-    private static ScreenOrientation screenOrientationActual;
+    private ScreenOrientation screenOrientationAntes;
+    private ScreenOrientation screenOrientationActual;
 
 	void Start () {
         anchors = GetComponentsInChildren<UIAnchor>();

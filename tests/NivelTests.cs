@@ -163,16 +163,24 @@ public class NivelTests : Juego
 	public void LasAnclasSeApaganAlSegundoYVuelvenAlGirar()
 	{
 		Abrir("Escena_Ciudad_01_build");
+		// A second GUI root with its own anchor: each one turns its anchors back on after a turn.
+		var otraRaiz = new GameObject("OtraRaiz");
+		var otraAncla = new GameObject("OtraAncla").AddComponent<UIAnchor>();
+		otraAncla.transform.parent = otraRaiz.transform;
+		otraRaiz.AddComponent<QuitarAnchorStretchNGUI>();
 		var ancla = Buscar<UIAnchor>("PanelIzq");
 		Assert.True(ancla.enabled);
-		Hacer("wait 1");
+		Hacer("wait 1.1");
 		Assert.False(ancla.enabled);
+		Assert.False(otraAncla.enabled);
 		Assert.False(Buscar<UIStretch>("Fondo").enabled);
 
 		Hacer("rotate");
 		Assert.True(ancla.enabled);
-		Hacer("wait 1");
+		Assert.True(otraAncla.enabled);
+		Hacer("wait 1.1");
 		Assert.False(ancla.enabled);
+		Assert.False(otraAncla.enabled);
 	}
 
 	[Fact]

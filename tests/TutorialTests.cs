@@ -40,6 +40,7 @@ public class TutorialTests : Juego
 		if (tarde) Hacer("wait 121");
 		SalvarEdificio();
 		Assert.False(Buscar<ManagerEdificioIncendiandose>("Edificio1").Incendiandose);
+		Assert.True(Buscar<ManagerPeatonesTutorial>("ManagerIncendios").RescatoEnfermo());
 		Assert.Equal("100", Buscar<ManagerAmbulancia>("Ambulancia").puntaje.GetComponent<UILabel>().text);
 		Assert.Equal("Monedas", Buscar<AudioSource>("Ambulancia").lastOneShot.name);
 		Assert.False(Buscar<AudioSource>("Sirena").isPlaying);
