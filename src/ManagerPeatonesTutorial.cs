@@ -33,7 +33,7 @@ public class ManagerPeatonesTutorial : MonoBehaviour
 	private int enfermos_puestos_en_juego;
 
 	public ManagerAmbulancia managerAmbulancia;
-	private ManagerTutorial managerJuego;
+	private ManagerTutorial managerTutorial;
 
 	private int cantEnfermosSalvados;
 
@@ -45,7 +45,7 @@ public class ManagerPeatonesTutorial : MonoBehaviour
 	void Start()
 	{
 		cantEnfermosSalvados = 0;
-		managerJuego = GameObject.FindGameObjectWithTag ("ManagerTutorial").GetComponent<ManagerTutorial> ();
+		managerTutorial = GameObject.FindGameObjectWithTag ("ManagerTutorial").GetComponent<ManagerTutorial> ();
 		estado_enfermo = EstadoEnfermoTutorial.ESPERANDO_POR_ENFERMO_EN_JUEGO; 
 		// Starting the timer at the full interval makes the first fire start on the first frame
 		// instead of after a wait.
@@ -65,14 +65,14 @@ public class ManagerPeatonesTutorial : MonoBehaviour
 				//preparo la ambulancia
 				managerAmbulancia.PreparandoParaApagarIncendio(edificioActual.transform);
 				//espero a que este todo listo
-				managerJuego.PreparandoParaApagarElIncendio();
+				managerTutorial.PreparandoParaApagarElIncendio();
 				//paso etapa de esperar agua
 				estado_enfermo = EstadoEnfermoTutorial.PREPARANDO_AGUA;
 			}
 			break;
 		case EstadoEnfermoTutorial.PREPARANDO_AGUA:
 			//Apago el incendio
-			if(managerJuego.FinalizoAnimandoInCamaraSecundaria()){
+			if(managerTutorial.FinalizoAnimandoInCamaraSecundaria()){
 				//Activo los efectos del agua
 				managerAmbulancia.ActivarAgua();
 				estado_enfermo = EstadoEnfermoTutorial.APAGANDO_INCENDIO;
@@ -88,7 +88,7 @@ public class ManagerPeatonesTutorial : MonoBehaviour
 					// The order below matters: the water is turned off and the clock stopped
 					// before paying out, and the radar refresh comes after FinalizarIncendio so it
 					// sees the extinguished building.
-					managerJuego.FinalizandoApagarElIncendio();
+					managerTutorial.FinalizandoApagarElIncendio();
 					//Desactivo el agua
 					managerAmbulancia.DesactivarAgua();
 					managerAmbulancia.ActivarSirena(false);
@@ -99,7 +99,7 @@ public class ManagerPeatonesTutorial : MonoBehaviour
 					cantEnfermosSalvados ++;
 					rescatoEnfermoTutorial = true;
 					//Cambio el audio
-					managerJuego.managerMusica.CambiarAudio(true);
+					managerTutorial.managerMusica.CambiarAudio(true);
 					//Reproduzco el audio de las monedas
 					managerAmbulancia.PlayMonedas();  
 					//Le aviso que gane dinero
@@ -113,17 +113,17 @@ public class ManagerPeatonesTutorial : MonoBehaviour
 			break;
 		case EstadoEnfermoTutorial.PREPARANDO_FINAL_APAGADO_AGUA:
 			//Acomodo la camara
-			if(managerJuego.FinalizoAnimandoOutCamaraSecundaria()){
+			if(managerTutorial.FinalizoAnimandoOutCamaraSecundaria()){
 				estado_enfermo = EstadoEnfermoTutorial.ESPERANDO_POR_ENFERMO_EN_JUEGO;
 				//Le aviso al mundo que he terminado de apagar el incendio
-				managerJuego.TerminarApagadoIncendio();
+				managerTutorial.TerminarApagadoIncendio();
 			}
 			break;
 		case EstadoEnfermoTutorial.PERDIENDO_EDIFICIO:
-			if(managerJuego.FinalizoAnimandoOutCamaraSecundaria()){
+			if(managerTutorial.FinalizoAnimandoOutCamaraSecundaria()){
 				estado_enfermo = EstadoEnfermoTutorial.ESPERANDO_POR_ENFERMO_EN_JUEGO;
 				//Le aviso al mundo que he terminado de apagar el incendio
-				managerJuego.TerminarApagadoIncendio();
+				managerTutorial.TerminarApagadoIncendio();
 			}
 			break;
 		case EstadoEnfermoTutorial.ESPERANDO_POR_ENFERMO_EN_JUEGO:
