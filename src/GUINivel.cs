@@ -19,7 +19,7 @@ public class GUINivel : MonoBehaviour
 
     private int bloqueado;
     private int cantEstrellas;
-    private Image sprite;
+    private Image imagen;
     private static ManagerNiveles managerNiveles;
 
     private int fueSuperado;
@@ -44,7 +44,7 @@ public class GUINivel : MonoBehaviour
 
         managerNiveles = GameObject.FindGameObjectWithTag("MANAGER_NIVEL").GetComponent<ManagerNiveles>();
 
-        sprite = GetComponent<Image>();
+        imagen = GetComponent<Image>();
         managerMenu = GameObject.FindGameObjectWithTag("MenuPrincipal").GetComponent<ManagerSeleccionNivel>();
 
         // Index 0 is this object's own Image, the one fetched above, so the children after it are
@@ -104,7 +104,7 @@ public class GUINivel : MonoBehaviour
 
     void CambiarImagen(Sprite nuevoSprite)
     {
-        sprite.sprite = nuevoSprite;
+        imagen.sprite = nuevoSprite;
     }
 
 
