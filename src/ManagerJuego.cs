@@ -526,9 +526,9 @@ public class ManagerJuego : MonoBehaviour {
 
 	public void AvanzarDeEscena(){
 
-		TweenTransform evento = TweenTransform.Begin( panelResumen.gameObject, 2 , panelResumen.transform );
-		evento.from = panelResumen.transform;
-		evento.to = posicionInPausa;
+		TweenTransform finalTween = TweenTransform.Begin( panelResumen.gameObject, 2 , panelResumen.transform );
+		finalTween.from = panelResumen.transform;
+		finalTween.to = posicionInPausa;
 		
 		// Every branch fades music for duracionFadeSonido/3 (about 1.67 s with the default 5) and
 		// loads after the same delay, so the fade finishes first.
@@ -565,9 +565,9 @@ public class ManagerJuego : MonoBehaviour {
 
 	public void ReiniciarNivel(){
 
-		TweenTransform evento = TweenTransform.Begin( panelPausa.gameObject, duracionAnimacionPausa, posicionOutPausa );
-		evento.from = posicionOutPausa;
-		evento.to = posicionInPausa;
+		TweenTransform finalTween = TweenTransform.Begin( panelPausa.gameObject, duracionAnimacionPausa, posicionOutPausa );
+		finalTween.from = posicionOutPausa;
+		finalTween.to = posicionInPausa;
 		
 		managerMusica.PlayMusicaConFadeOutGlobal( duracionFadeSonido/3, false );
 		nombreNivel = Application.loadedLevelName;
@@ -588,9 +588,9 @@ public class ManagerJuego : MonoBehaviour {
 
 	public void VolverAlMenuPrincipal(){
 
-		TweenTransform evento = TweenTransform.Begin( panelPausa.gameObject, duracionAnimacionPausa, posicionOutPausa );
-		evento.from = posicionOutPausa;
-		evento.to = posicionInPausa;
+		TweenTransform finalTween = TweenTransform.Begin( panelPausa.gameObject, duracionAnimacionPausa, posicionOutPausa );
+		finalTween.from = posicionOutPausa;
+		finalTween.to = posicionInPausa;
 		
 		
 		managerMusica.PlayMusicaConFadeOutGlobal( duracionFadeSonido/3, false );
