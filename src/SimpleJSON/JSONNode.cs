@@ -156,7 +156,7 @@ namespace SimpleJSON
 			char c = Peek(s, ref i);
 			if (c == '{' || c == '[') {
 				char close = c == '{' ? '}' : ']';
-				JSONNode box = c == '{' ? (JSONNode)new JSONClass() : new JSONArray();
+				JSONNode box = c == '{' ? new JSONClass() : new JSONArray();
 				i++;
 				if (Peek(s, ref i) == close) { i++; return box; }
 				while (true) {
@@ -313,7 +313,7 @@ namespace SimpleJSON
 
 		// A keyed Add makes an object, an unkeyed one an array.
 		public override void Add(string aKey, JSONNode aItem) {
-			Make(string.IsNullOrEmpty(aKey) ? (JSONNode)new JSONArray() : new JSONClass()).Add(aKey, aItem);
+			Make(string.IsNullOrEmpty(aKey) ? new JSONArray() : new JSONClass()).Add(aKey, aItem);
 		}
 
 		public override string ToString() { return ""; }
